@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class BeachAreaNobelCrabHandler : MonoBehaviour
+{
+	[SerializeField] private Act1Variables act1Variables;
+	[SerializeField] private GameObject nobleCrab;
+    
+	private void OnEnable()
+	{
+
+		bool conditional = act1Variables.theNobleCrab == 3;
+		nobleCrab.SetActive(conditional);
+	}
+}

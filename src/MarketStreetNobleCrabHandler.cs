@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class MarketStreetNobleCrabHandler : MonoBehaviour
+{
+	[SerializeField] private Act1Variables act1Variables;
+
+	[SerializeField] private GameObject nobleCrab;
+	
+	private void OnEnable()
+	{
+
+		// Shown only at stage 2; other scenes cover 1, 3 and 4 or more.
+		bool conditional = act1Variables.theNobleCrab == 2;
+		nobleCrab.SetActive(conditional);
+	}
+}

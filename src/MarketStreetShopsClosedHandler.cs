@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class MarketStreetShopsClosedHandler : MonoBehaviour
+{
+	[SerializeField] private Act1Variables act1Variables;
+
+	[SerializeField] private GameObject lobsterShopClosed;
+	[SerializeField] private GameObject restaurantClosed;
+	[SerializeField] private GameObject shopGreenClosed;
+	[SerializeField] private GameObject shopRedClosed;
+	
+	private void OnEnable()
+	{
+
+		// All four closed signs share one flag: shown until the boss has been talked to, then all
+		// hidden.
+		bool conditional = !act1Variables.TalkedToBoss;
+		
+		lobsterShopClosed.SetActive(conditional);
+		restaurantClosed.SetActive(conditional);
+		shopGreenClosed.SetActive(conditional);
+		shopRedClosed.SetActive(conditional);
+	}
+}

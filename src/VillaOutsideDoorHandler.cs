@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class VillaOutsideDoorHandler : MonoBehaviour
+{
+	public Act1Variables act1variables;
+	public GameObject villaDoorClosed;
+	public GameObject villaDoorOpen;
+    private void OnEnable()
+    {
+	    // Exactly one of the two door objects is active at a time.
+	    bool conditional = act1variables.TalkedToBoss;
+	    villaDoorClosed.SetActive(!conditional);
+	    villaDoorOpen.SetActive(conditional);
+	    
+    }
+}
