@@ -28,7 +28,7 @@ public class ObjectHighlight : MonoBehaviour
             Collider2D myCollider = GetComponent<Collider2D>();
             if (myCollider){
                 //case that mouse already hovering when scene is loaded
-                Vector2 mousePos = (Vector2)(Camera.main.ScreenToWorldPoint(Input.mousePosition));
+                Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 if(myCollider.OverlapPoint(mousePos)){
                     outline.SetFloat("_ALPHA", alpha);
                 }else{
