@@ -43,7 +43,7 @@ public class InventoryManager : MonoBehaviour
 			GameObject itemSlot = Instantiate(itemSlotPrefab, scrollPaneContents.transform.position, scrollPaneContents.transform.rotation);
 			itemSlot.transform.SetParent(scrollPaneContents.transform);
 			// Reset after reparenting so slots keep the prefab's size inside the scroll pane.
-			itemSlot.transform.localScale = new Vector3(1,1,1);
+			itemSlot.transform.localScale = Vector3.one;
 			itemSlot.GetComponent<ItemSlot>().Setup(item, this);
 		}
 	}
