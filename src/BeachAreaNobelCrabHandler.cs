@@ -8,7 +8,6 @@ public class BeachAreaNobelCrabHandler : MonoBehaviour
 	private void OnEnable()
 	{
 
-		bool conditional = act1Variables.theNobleCrab == 3;
-		nobleCrab.SetActive(conditional);
+		nobleCrab.SetActive(act1Variables.theNobleCrab == 3);
 	}
 }

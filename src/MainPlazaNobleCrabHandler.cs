@@ -10,7 +10,6 @@ public class MainPlazaNobleCrabHandler : MonoBehaviour
 	{
 
 		// theNobleCrab 1 is the plaza, 2 the market, 3 the beach, 4 or more the restaurant.
-		bool conditional = act1Variables.theNobleCrab == 1;
-		noblecrab.SetActive(conditional);
+		noblecrab.SetActive(act1Variables.theNobleCrab == 1);
 	}
 }

@@ -10,7 +10,6 @@ public class MarketStreetNobleCrabHandler : MonoBehaviour
 	{
 
 		// Shown only at stage 2; other scenes cover 1, 3 and 4 or more.
-		bool conditional = act1Variables.theNobleCrab == 2;
-		nobleCrab.SetActive(conditional);
+		nobleCrab.SetActive(act1Variables.theNobleCrab == 2);
 	}
 }

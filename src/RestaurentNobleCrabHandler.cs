@@ -10,7 +10,6 @@ public class RestaurentNobleCrabHandler : MonoBehaviour
 	{
 
 		// From stage 4 on, the crab stays in the restaurant.
-		bool conditional = act1Variables.theNobleCrab >= 4;
-		nobleCrab.SetActive(conditional);
+		nobleCrab.SetActive(act1Variables.theNobleCrab >= 4);
 	}
 }
