@@ -9,8 +9,8 @@ public class MainPlazaRacistCrabHandler : MonoBehaviour
 	private void OnEnable()
 	{
 		// Below 3 the normal crab shows; from 3 on, the soulless one replaces it.
-		bool conditional = (act1Variables.UberCrab < 3);
-		racistCrab.SetActive(conditional);
-		racistCrabSoulless.SetActive(!conditional);
+		bool hasSoul = act1Variables.UberCrab < 3;
+		racistCrab.SetActive(hasSoul);
+		racistCrabSoulless.SetActive(!hasSoul);
 	}
 }

@@ -14,11 +14,11 @@ public class MarketStreetShopsClosedHandler : MonoBehaviour
 
 		// All four closed signs share one flag: shown until the boss has been talked to, then all
 		// hidden.
-		bool conditional = !act1Variables.TalkedToBoss;
+		bool shopsClosed = !act1Variables.TalkedToBoss;
 		
-		lobsterShopClosed.SetActive(conditional);
-		restaurantClosed.SetActive(conditional);
-		shopGreenClosed.SetActive(conditional);
-		shopRedClosed.SetActive(conditional);
+		lobsterShopClosed.SetActive(shopsClosed);
+		restaurantClosed.SetActive(shopsClosed);
+		shopGreenClosed.SetActive(shopsClosed);
+		shopRedClosed.SetActive(shopsClosed);
 	}
 }

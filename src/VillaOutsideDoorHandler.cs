@@ -8,9 +8,9 @@ public class VillaOutsideDoorHandler : MonoBehaviour
     private void OnEnable()
     {
 	    // Exactly one of the two door objects is active at a time.
-	    bool conditional = act1variables.TalkedToBoss;
-	    villaDoorClosed.SetActive(!conditional);
-	    villaDoorOpen.SetActive(conditional);
+	    bool doorOpen = act1variables.TalkedToBoss;
+	    villaDoorClosed.SetActive(!doorOpen);
+	    villaDoorOpen.SetActive(doorOpen);
 	    
     }
 }
